@@ -1,0 +1,23 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Coins_Creator : MonoBehaviour
+{
+	public GameObject coins_set;
+
+	public Coins_Creator()
+	{
+	}
+
+	public virtual void Start()
+	{
+		GameObject val = (GameObject)Instantiate(coins_set);
+		// The coin set spawns at this creator's position.
+		val.transform.position = transform.position;
+	}
+
+	public virtual void Main()
+	{
+	}
+}
