@@ -27,7 +27,7 @@ public class Texture_Update : MonoBehaviour
 	{
 		// The int overload of Random.Range excludes the max, so this picks 1 to 5, one per texture
 		// slot.
-		random_texture = Random.Range(1, 6);
+		random_texture = UnityEngine.Random.Range(1, 6);
 		if (random_texture == 1)
 		{
 			// Accessing material makes a per-renderer copy, so each object gets its own texture.
