@@ -30,6 +30,8 @@ public class Challenger_Creator : MonoBehaviour
 		position.z = z = num;
 		Vector3 position2;
 		val.transform.position = position2 = position;
+		// The player reads the rival's z each frame to know its place.
+		player.GetComponent<Player>().challenger = val;
 	}
 
 	public virtual void Main()

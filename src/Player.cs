@@ -56,7 +56,7 @@ public class Player : MonoBehaviour {
 		smoothTime=0.3f;
 		camera_point_speed=40f;
 		limit_right=4f;
-		limit_left=4f;
+		limit_left=-4f;
 	}
 	
 	// Use this for initialization

@@ -1,4 +1,4 @@
-using System;
+using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -20,8 +20,15 @@ public abstract class SceneTest
         Score_Controller.score = 0;
     }
 
-    protected static void Run(float seconds)
-    {
-        for (int i = 0; i < Math.Round(seconds * 60); i++) Host.Frame(1 / 60f);
-    }
+    protected static GameObject Find(string name) => GameObject.Find(name);
+}
+
+// Records the messages that reach an object whose own script is not among the game's files.
+public class Heard : MonoBehaviour
+{
+    public readonly List<string> messages = new List<string>();
+    void Finish() => messages.Add("Finish");
+    void Fuel_Add() => messages.Add("Fuel_Add");
+    void Audio_Cant() => messages.Add("Audio_Cant");
+    void Shop() => messages.Add("Shop");
 }

@@ -132,6 +132,7 @@ namespace UnityEngine
         }
 
         public Transform root => parent_ == null ? this : parent_.root;
+        public int childCount => children.Count;
 
         public void Translate(float x, float y, float z) => localPosition += new Vector3(x, y, z);
 
