@@ -26,8 +26,6 @@ public static class Program
         int level = Controller.level;
         var bus = GameObject.Find("Player");
         Player.accelerating = true;
-        Player.braking = false;
-        Input.acceleration = new Vector3();
         Run(1 / 60f);
         var rival = bus.GetComponent<Player>().challenger;
         var car = GameObject.Find("challenger_car").GetComponent<Challenger>();

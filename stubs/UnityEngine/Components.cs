@@ -59,5 +59,5 @@ namespace UnityEngine
 
 namespace UnityEngine.UI
 {
-    public class Button : MonoBehaviour { }
+    public class Button { }
 }

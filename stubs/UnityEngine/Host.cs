@@ -16,7 +16,7 @@ namespace UnityEngine
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
         static readonly Dictionary<(System.Type, string), MethodInfo> methods = new Dictionary<(System.Type, string), MethodInfo>();
 
-        public static double time { get; private set; }
+        static double time;
 
         // Advances the scene by one frame of dt seconds.
         public static void Frame(float dt)

@@ -18,8 +18,6 @@ namespace UnityEngine
             float length = System.MathF.Sqrt(d.x * d.x + d.y * d.y + d.z * d.z);
             return length <= maxDistanceDelta ? target : current + d * (maxDistanceDelta / length);
         }
-
-        public override string ToString() => $"({x:0.##}, {y:0.##}, {z:0.##})";
     }
 
     // Holds the Euler angles it was made from.
