@@ -67,8 +67,7 @@ namespace UnityEngine
 
         static void Remove(GameObject go)
         {
-            go.transform.parent_?.children.Remove(go.transform);
-            go.transform.parent_ = null;
+            go.transform.parent = null;
             foreach (var g in go.Tree())
             {
                 g.inScene = false;

@@ -25,8 +25,7 @@ namespace UnityEngine
         static GameObject Copy(GameObject original, Transform parent)
         {
             var go = new GameObject(original.name) { tag = original.tag, active = original.active };
-            go.transform.parent_ = parent;
-            parent?.children.Add(go.transform);
+            go.transform.parent = parent;
             go.transform.localPosition = original.transform.localPosition;
             go.transform.eulerAngles = original.transform.eulerAngles;
             foreach (var c in original.components.Where(c => !(c is Transform)))
@@ -102,7 +101,7 @@ namespace UnityEngine
     // World position is the parent's position plus localPosition; rotation and scale take no part.
     public class Transform : Component
     {
-        internal Transform parent_;
+        Transform parent_;
         internal readonly List<Transform> children = new List<Transform>();
         public Vector3 localPosition;
         public Vector3 eulerAngles;
