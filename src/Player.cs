@@ -77,19 +77,18 @@ public class Player : MonoBehaviour {
 	
 	// Update is called once per frame
 	void  Update (){
-		bool b_inPlay = true;
 		float x;
 		float z;
 		float h;
 		
 		speed_show = speed;
 		
-		if(Controller.paused == b_inPlay) GetComponent<AudioSource>().volume = 0;
+		if(Controller.paused) GetComponent<AudioSource>().volume = 0;
 		if(Controller.paused == false) GetComponent<AudioSource>().volume = 1;
 		
 	
 		
-		Vector3 v_2; transform.position = v_2 = new Vector3(transform.position.x, transform.position.y, transform.position.z+speed*Time.deltaTime);
+		transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z+speed*Time.deltaTime);
 		// A tie on z counts as second place.
 		if(transform.position.z > challenger.transform.position.z){
 			position = 1;
@@ -98,7 +97,7 @@ public class Player : MonoBehaviour {
 		}
 		
 		// Same tapering as Challenger, but the 1/s band is fixed at 120–140.
-		if(Controller.can_play == b_inPlay && accelerating == b_inPlay){
+		if(Controller.can_play && accelerating){
 		  speed_max = 120;
 		  if(speed < 60) speed += 10*Time.deltaTime;
 		  if(speed >= 60 && speed < 80) speed += 10*Time.deltaTime;
@@ -114,7 +113,7 @@ public class Player : MonoBehaviour {
 		if(speed > speed_max) speed -= 20*Time.deltaTime;
 		}
 		
-		if(braking == b_inPlay){
+		if(braking){
 			speed_max=40;
 			if(speed > speed_max) speed -= 20*Time.deltaTime;
 		}
@@ -124,13 +123,13 @@ public class Player : MonoBehaviour {
 		if(GetComponent<AudioSource>().pitch <= 1.4f) GetComponent<AudioSource>().pitch = speed*.01f;
 		if(GetComponent<AudioSource>().pitch > 1.4f) GetComponent<AudioSource>().pitch = 1.39f;
 		
-		if(Controller.can_play == b_inPlay){
+		if(Controller.can_play){
 		  
 		  if(!editor){
 			// A tilt of 0.5 moves 70 units/s sideways. The roll leans up to 60° opposite the tilt,
 			// smoothed by Lerp.
 			x = transform.position.x + Input.acceleration.x * 140 * Time.deltaTime;
-			Vector3 v_3; transform.position = v_3 = new Vector3(x, transform.position.y, transform.position.z);
+			transform.position = new Vector3(x, transform.position.y, transform.position.z);
 			
 			z = -Input.acceleration.x*60f;
 			zRot = Mathf.Lerp(zRot, z, Time.deltaTime * 5);
@@ -138,11 +137,11 @@ public class Player : MonoBehaviour {
 		  }  
 		
 		
-		if(editor == b_inPlay){
+		if(editor){
 		  
 		  
-		  float x_1 = transform.position.x + Input.GetAxis("Mouse X")*Time.deltaTime*40;
-		  Vector3 v_4; transform.position = v_4 = new Vector3(x_1, transform.position.y, transform.position.z);
+		  x = transform.position.x + Input.GetAxis("Mouse X")*Time.deltaTime*40;
+		  transform.position = new Vector3(x, transform.position.y, transform.position.z);
 		  
 		  h = Input.GetAxis("Mouse X")*160f;
 		  zRot3 = Mathf.Lerp(zRot3, h, Time.deltaTime * 5);
@@ -156,11 +155,11 @@ public class Player : MonoBehaviour {
 	
 	
 	if(transform.position.x > limit_right){
-		float v_5; Vector3 v_6; transform.position = v_6 = new Vector3((v_5 = limit_right), transform.position.y, transform.position.z);
+		transform.position = new Vector3(limit_right, transform.position.y, transform.position.z);
 	}
 		
 	if(transform.position.x < limit_left){
-		float v_7; Vector3 v_8; transform.position = v_8 = new Vector3((v_7 = limit_left), transform.position.y, transform.position.z);
+		transform.position = new Vector3(limit_left, transform.position.y, transform.position.z);
 	}
 		
 	 
@@ -168,10 +167,8 @@ public class Player : MonoBehaviour {
 	
 	public virtual IEnumerator  Crash (){
 		
-		bool b_inPlay = true;
-		
 		// The guard makes only the first crash count. crashed also starts the Camera_Point drift.
-		if(Controller.can_play == b_inPlay){
+		if(Controller.can_play){
 		
 		  Controller.can_play = false;
 		  crashed=true;
@@ -179,7 +176,7 @@ public class Player : MonoBehaviour {
 		  GetComponent<AudioSource>().Stop();
 		  speed = 0;
 		  // The int Range excludes 4, picking 0–3, so effect_crash needs at least four entries.
-		  GameObject effect_crash_obj = (GameObject)Object.Instantiate(effect_crash[Random.Range(0, 4)]);
+		  Object.Instantiate(effect_crash[Random.Range(0, 4)]);
 		  
 		  yield return new WaitForSeconds(1);
 		
