@@ -10,17 +10,15 @@ public class Camera_Point : MonoBehaviour {
 	
 	// Update is called once per frame
 	void  Update (){
-		bool b_inPlay = true;
-		
 		// After a crash, the point drifts on at 40, slowing by 10/s, and stops after about 4 s.
-		if (Player.crashed == b_inPlay){
-			Vector3 v; transform.position = v = new Vector3(transform.position.x, transform.position.y, transform.position.z+speed*Time.deltaTime);
+		if (Player.crashed){
+			transform.position = new Vector3(transform.position.x, transform.position.y, transform.position.z+speed*Time.deltaTime);
 			
 			if(speed > 0) speed -= 10*Time.deltaTime;
 			if(speed < 0) speed = 0;
 		}
 		
-		if(Controller.can_play == b_inPlay && Player.accelerating == b_inPlay){
+		if(Controller.can_play && Player.accelerating){
 			// Field of view widens 20°/s up to about 68 while accelerating and eases back to 60
 			// otherwise.
 			if(GetComponent<Camera>().fieldOfView < 68) GetComponent<Camera>().fieldOfView = GetComponent<Camera>().fieldOfView + 20*Time.deltaTime;

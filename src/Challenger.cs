@@ -37,17 +37,15 @@ public class Challenger : MonoBehaviour {
 	
 	// Update is called once per frame
 	void  Update (){
-		bool b_inPlay = true;
 		speed_show = speed;
 		
 		transform.parent.transform.Translate(0, 0, speed*Time.deltaTime);
 		
 		if(transform.parent.transform.position.y < 1.06f){
-			Vector3 v;
-			transform.parent.transform.position = v = new Vector3(transform.parent.transform.position.x,1.06f,transform.parent.transform.position.z);
+			transform.parent.transform.position = new Vector3(transform.parent.transform.position.x,1.06f,transform.parent.transform.position.z);
 		}
 		
-		if(Controller.can_play == b_inPlay){
+		if(Controller.can_play){
 			// The rival accelerates 10/s below 80, 6/s to 100, 2/s to 120, 1/s to speed_max, then
 			// 0.2/s. Speed is never capped. These are separate ifs, so a frame crossing a band
 			// edge adds two steps.
@@ -63,9 +61,7 @@ public class Challenger : MonoBehaviour {
 	
 	IEnumerator OnTriggerEnter(Collider other){
 	  
-	  bool b_inPlay = true;
-	  
-	  if(Controller.can_play == b_inPlay){
+	  if(Controller.can_play){
 			  
 		  if(other.transform.name == "bullet"){
 			// Each bullet removes one life, and the hit at life 1 crashes the rival. Setting

@@ -16,10 +16,9 @@ public class Coins_Trigger : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		bool flag = true;
 		// Coins only count while Controller.can_play is true; pickups made outside play are
 		// ignored.
-		if (Controller.can_play == flag && other.transform.tag == "Player")
+		if (Controller.can_play && other.transform.tag == "Player")
 		{
 			Score_Controller.score += 100;
 			Instantiate(effect_score);
