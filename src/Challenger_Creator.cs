@@ -22,16 +22,13 @@ public class Challenger_Creator : MonoBehaviour
 
 	public virtual void Create()
 	{
-		GameObject val = (GameObject)Instantiate(challenger);
+		GameObject challenger_obj = (GameObject)Instantiate(challenger);
 		// Spawns the rival 300 units ahead of the player on z, keeping the prefab's own x and y.
-		float num = player.transform.position.z + 300;
-		Vector3 position = val.transform.position;
-		float z;
-		position.z = z = num;
-		Vector3 position2;
-		val.transform.position = position2 = position;
+		Vector3 position = challenger_obj.transform.position;
+		position.z = player.transform.position.z + 300;
+		challenger_obj.transform.position = position;
 		// The player reads the rival's z each frame to know its place.
-		player.GetComponent<Player>().challenger = val;
+		player.GetComponent<Player>().challenger = challenger_obj;
 	}
 
 	public virtual void Main()

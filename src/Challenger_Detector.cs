@@ -29,20 +29,16 @@ public class Challenger_Detector : MonoBehaviour
 					{
 						float x = transform.parent.transform.position.x + 4 * Time.deltaTime;
 						Vector3 position = transform.parent.transform.position;
-						float x2;
-						position.x = x2 = x;
-						Vector3 position2;
-						transform.parent.transform.position = position2 = position;
+						position.x = x;
+						transform.parent.transform.position = position;
 					}
 				}
 				else if (transform.parent.transform.position.x > -6f)
 				{
 					float x = transform.parent.transform.position.x - 4 * Time.deltaTime;
-					Vector3 position3 = transform.parent.transform.position;
-					float x3;
-					position3.x = x3 = x;
-					Vector3 position4;
-					transform.parent.transform.position = position4 = position3;
+					Vector3 position = transform.parent.transform.position;
+					position.x = x;
+					transform.parent.transform.position = position;
 				}
 			}
 			// Detector 2 pushes the other vehicle's parent away instead, with no x limit.
@@ -53,20 +49,16 @@ public class Challenger_Detector : MonoBehaviour
 					// The side test reads the other collider's x, but the move is applied to that
 					// collider's parent.
 					float x = other.transform.parent.transform.position.x - 4 * Time.deltaTime;
-					Vector3 position5 = other.transform.parent.transform.position;
-					float x4;
-					position5.x = x4 = x;
-					Vector3 position6;
-					other.transform.parent.transform.position = position6 = position5;
+					Vector3 position = other.transform.parent.transform.position;
+					position.x = x;
+					other.transform.parent.transform.position = position;
 				}
 				else
 				{
-					float x5 = other.transform.parent.transform.position.x + 4 * Time.deltaTime;
-					Vector3 position7 = other.transform.parent.transform.position;
-					float x6;
-					position7.x = x6 = x5;
-					Vector3 position8;
-					other.transform.parent.transform.position = position8 = position7;
+					float x = other.transform.parent.transform.position.x + 4 * Time.deltaTime;
+					Vector3 position = other.transform.parent.transform.position;
+					position.x = x;
+					other.transform.parent.transform.position = position;
 				}
 			}
 		}

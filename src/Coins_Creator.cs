@@ -12,9 +12,9 @@ public class Coins_Creator : MonoBehaviour
 
 	public virtual void Start()
 	{
-		GameObject val = (GameObject)Instantiate(coins_set);
+		GameObject coins_set_obj = (GameObject)Instantiate(coins_set);
 		// The coin set spawns at this creator's position.
-		val.transform.position = transform.position;
+		coins_set_obj.transform.position = transform.position;
 	}
 
 	public virtual void Main()
