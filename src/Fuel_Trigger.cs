@@ -40,10 +40,7 @@ public class Fuel_Trigger : MonoBehaviour
 	{
 		// The pickup moves along its local z at 40 units per second.
 		transform.Translate(0f, 0f, speed * Time.deltaTime);
-		if (transform.position.z >= player.transform.position.z - 40f)
-		{
-		}
-		else
+		if (transform.position.z < player.transform.position.z - 40f)
 		{
 			// Once it falls more than 40 units behind the player on z it is removed.
 			Destroy(gameObject);

@@ -31,8 +31,8 @@ public class Passenger : MonoBehaviour
 	{
 		transform.LookAt(target);
 		// Scaling by deltaTime makes the speed 5 units per second whatever the frame rate.
-		float speed = this.speed * Time.deltaTime;
-		transform.position = Vector3.MoveTowards(transform.position, target.position, speed);
+		float step = speed * Time.deltaTime;
+		transform.position = Vector3.MoveTowards(transform.position, target.position, step);
 	}
 
 	public virtual void Main()
