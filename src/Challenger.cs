@@ -85,7 +85,7 @@ public class Challenger : MonoBehaviour {
 				 other.SendMessage("Crash",SendMessageOptions.DontRequireReceiver);
 			}else{
 				exploded = true;
-				GameObject effect_explosion_obj = (GameObject)Object.Instantiate(effect_explosion);
+				GameObject effect_explosion_obj = Object.Instantiate(effect_explosion);
 				effect_explosion_obj.transform.position = transform.parent.transform.position;
 				effect_explosion_obj.transform.parent = transform.parent.transform;
 				
@@ -102,7 +102,7 @@ public class Challenger : MonoBehaviour {
 		transform.parent.GetComponent<Rigidbody>().isKinematic = false;
 		transform.parent.GetComponent<Rigidbody>().AddForce(new Vector3(0,100000,0), ForceMode.Impulse);
 		
-		GameObject effect_explosion_obj = (GameObject)Object.Instantiate(effect_explosion);
+		GameObject effect_explosion_obj = Object.Instantiate(effect_explosion);
 		effect_explosion_obj.transform.position = transform.position;
 		effect_explosion_obj.transform.parent = transform;
 					

@@ -22,7 +22,7 @@ public class Challenger_Creator : MonoBehaviour
 
 	public virtual void Create()
 	{
-		GameObject challenger_obj = (GameObject)Instantiate(challenger);
+		GameObject challenger_obj = Instantiate(challenger);
 		// Spawns the rival 300 units ahead of the player on z, keeping the prefab's own x and y.
 		Vector3 position = challenger_obj.transform.position;
 		position.z = player.transform.position.z + 300;

@@ -12,7 +12,7 @@ public class Coins_Creator : MonoBehaviour
 
 	public virtual void Start()
 	{
-		GameObject coins_set_obj = (GameObject)Instantiate(coins_set);
+		GameObject coins_set_obj = Instantiate(coins_set);
 		// The coin set spawns at this creator's position.
 		coins_set_obj.transform.position = transform.position;
 	}

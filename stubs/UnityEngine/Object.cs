@@ -12,14 +12,14 @@ namespace UnityEngine
         public virtual string name { get; set; }
 
         // Copies a GameObject with its children and components; the copy runs in the scene.
-        public static Object Instantiate(Object original)
+        public static T Instantiate<T>(T original) where T : Object
         {
-            var copy = Copy((GameObject)original, null);
+            var copy = Copy(original as GameObject, null);
             copy.name = original.name + "(Clone)";
             copy.active = true;
             foreach (var go in copy.Tree())
                 foreach (var c in go.components.ToArray()) Host.Send(c, "Awake", null);
-            return copy;
+            return copy as T;
         }
 
         static GameObject Copy(GameObject original, Transform parent)
