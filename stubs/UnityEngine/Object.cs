@@ -14,12 +14,12 @@ namespace UnityEngine
         // Copies a GameObject with its children and components; the copy runs in the scene.
         public static T Instantiate<T>(T original) where T : Object
         {
-            var copy = Copy(original as GameObject, null);
+            var copy = Copy((GameObject)(Object)original, null);
             copy.name = original.name + "(Clone)";
             copy.active = true;
             foreach (var go in copy.Tree())
                 foreach (var c in go.components.ToArray()) Host.Send(c, "Awake", null);
-            return copy as T;
+            return (T)(Object)copy;
         }
 
         static GameObject Copy(GameObject original, Transform parent)
