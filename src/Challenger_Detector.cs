@@ -27,17 +27,15 @@ public class Challenger_Detector : MonoBehaviour
 				{
 					if (transform.parent.transform.position.x < 6f)
 					{
-						float x = transform.parent.transform.position.x + 4 * Time.deltaTime;
 						Vector3 position = transform.parent.transform.position;
-						position.x = x;
+						position.x += 4 * Time.deltaTime;
 						transform.parent.transform.position = position;
 					}
 				}
 				else if (transform.parent.transform.position.x > -6f)
 				{
-					float x = transform.parent.transform.position.x - 4 * Time.deltaTime;
 					Vector3 position = transform.parent.transform.position;
-					position.x = x;
+					position.x -= 4 * Time.deltaTime;
 					transform.parent.transform.position = position;
 				}
 			}
@@ -48,16 +46,14 @@ public class Challenger_Detector : MonoBehaviour
 				{
 					// The side test reads the other collider's x, but the move is applied to that
 					// collider's parent.
-					float x = other.transform.parent.transform.position.x - 4 * Time.deltaTime;
 					Vector3 position = other.transform.parent.transform.position;
-					position.x = x;
+					position.x -= 4 * Time.deltaTime;
 					other.transform.parent.transform.position = position;
 				}
 				else
 				{
-					float x = other.transform.parent.transform.position.x + 4 * Time.deltaTime;
 					Vector3 position = other.transform.parent.transform.position;
-					position.x = x;
+					position.x += 4 * Time.deltaTime;
 					other.transform.parent.transform.position = position;
 				}
 			}

@@ -28,8 +28,8 @@ public class Follow : MonoBehaviour
 	{
 		// yVelocity holds SmoothDamp state across frames; only z follows the player, 4 units
 		// behind it.
-		float value = Mathf.SmoothDamp(transform.position.z, player.transform.position.z - distance, ref yVelocity, smoothTime);
-		transform.position = new Vector3(transform.position.x, transform.position.y, value);
+		float z = Mathf.SmoothDamp(transform.position.z, player.transform.position.z - distance, ref yVelocity, smoothTime);
+		transform.position = new Vector3(transform.position.x, transform.position.y, z);
 	}
 
 	public virtual void Main()
